@@ -66,8 +66,10 @@ public static class GoogleMobileAd {
 		if (dispatching) return;
 		dispatching = true;
 		while (pending.Count > 0) {
+			string raised = pending.Dequeue();
+			Debug.Log("GoogleMobileAd: " + raised);
 			Action handler;
-			if (listeners.TryGetValue(pending.Dequeue(), out handler)) handler();
+			if (listeners.TryGetValue(raised, out handler)) handler();
 		}
 		dispatching = false;
 	}
