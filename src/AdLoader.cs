@@ -28,6 +28,7 @@ public class AdLoader : MonoBehaviour {
 		// Listeners are added before the first load request so the loaded event is not missed.
 		GoogleMobileAd.addEventListener("on_interstitial_ad_loaded", OnInterstisialsLoaded);
 		GoogleMobileAd.addEventListener("on_interstitial_ad_opened", OnInterstisialsOpen);
+		GoogleMobileAd.addEventListener("on_in_app_request", OnInAppRequest);
 		
 		GoogleMobileAd.LoadInterstitialAd();
 	}

@@ -1,5 +1,6 @@
-// Stand-in for Google's analytics and mobile ads plug-ins: the members that the scripts call. The
-// ad network fills each request; events raised while a listener runs wait until it returns.
+// Stand-in for Google's analytics and mobile ads plug-ins: the members that the scripts call, and
+// dispatch, which raises an event with its data as an ad's purchase button does. The ad network
+// fills each request; events raised while a listener runs wait until it returns.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -25,14 +26,14 @@ public class CEvent {
 public static class GoogleMobileAd {
 	/// <summary>The resolution last recorded since Init, else null.</summary>
 	public static GADInAppResolution? inAppResolution { get; private set; }
-	static Dictionary<string, Action> listeners = new Dictionary<string, Action>();
-	static readonly Queue<string> pending = new Queue<string>();
+	static Dictionary<string, Action<CEvent>> listeners = new Dictionary<string, Action<CEvent>>();
+	static readonly Queue<CEvent> pending = new Queue<CEvent>();
 	static bool dispatching;
 
 	/// <summary>Starts the plug-in afresh, with no listener.</summary>
 	public static void Init() {
 		Debug.Log("GoogleMobileAd: init");
-		listeners = new Dictionary<string, Action>();
+		listeners = new Dictionary<string, Action<CEvent>>();
 		inAppResolution = null;
 	}
 
@@ -41,7 +42,11 @@ public static class GoogleMobileAd {
 	}
 
 	public static void addEventListener(string eventName, Action handler) {
-		Action known;
+		addEventListener(eventName, e => handler());
+	}
+
+	public static void addEventListener(string eventName, Action<CEvent> handler) {
+		Action<CEvent> known;
 		listeners.TryGetValue(eventName, out known);
 		listeners[eventName] = known + handler;
 	}
@@ -61,15 +66,15 @@ public static class GoogleMobileAd {
 		inAppResolution = resolution;
 	}
 
-	static void dispatch(string eventName) {
-		pending.Enqueue(eventName);
+	public static void dispatch(string eventName, object data = null) {
+		pending.Enqueue(new CEvent(eventName, data));
 		if (dispatching) return;
 		dispatching = true;
 		while (pending.Count > 0) {
-			string raised = pending.Dequeue();
-			Debug.Log("GoogleMobileAd: " + raised);
-			Action handler;
-			if (listeners.TryGetValue(raised, out handler)) handler();
+			CEvent raised = pending.Dequeue();
+			Debug.Log("GoogleMobileAd: " + raised.name);
+			Action<CEvent> handler;
+			if (listeners.TryGetValue(raised.name, out handler)) handler(raised);
 		}
 		dispatching = false;
 	}

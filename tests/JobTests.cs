@@ -79,6 +79,14 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void AdLoaderRecordsAnAdsInAppRequest() {
+		Send(Make<AdLoader>("AdLoader"), "Start");
+		string log = Run(() => GoogleMobileAd.dispatch("on_in_app_request", "coins_100"));
+		Assert.Contains("In App Request for product Id: coins_100 received", log);
+		Assert.Equal(GADInAppResolution.RESOLUTION_SUCCESS, GoogleMobileAd.inAppResolution);
+	}
+
+	[Fact]
 	public void AdsShowsAReadyInterstitialElseRequestsOne() {
 		AdLoader.IsInterstisialsAdReady = true;
 		Assert.Contains("interstitial shown", Send(Make<Ads>("Ads"), "Start"));
