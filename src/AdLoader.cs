@@ -17,8 +17,11 @@ public class AdLoader : MonoBehaviour {
 		
 		Nextpeer.Init(nextpeerID, gameSettings);
         // Tournament start switches to the multiplayer scene, and tournament end returns to the
-        // menu.
+        // menu. The handlers are static and removed before they are added, so a reloaded menu
+        // registers each once.
+        Nextpeer.DidTournamentStartWithDetails -= DidTournamentStartWithDetails;
         Nextpeer.DidTournamentStartWithDetails += DidTournamentStartWithDetails;
+        Nextpeer.DidTournamentEnd -= DidTournamentEnd;
         Nextpeer.DidTournamentEnd += DidTournamentEnd;
 		
 		GoogleAnalytics.StartTracking();
@@ -26,20 +29,23 @@ public class AdLoader : MonoBehaviour {
 		GoogleMobileAd.Init();
 		GoogleMobileAd.AddTestDevice("YOUR_TEST_DEVICE_ID");
 		// Listeners are added before the first load request so the loaded event is not missed.
+		GoogleMobileAd.removeEventListener("on_interstitial_ad_loaded", OnInterstisialsLoaded);
 		GoogleMobileAd.addEventListener("on_interstitial_ad_loaded", OnInterstisialsLoaded);
+		GoogleMobileAd.removeEventListener("on_interstitial_ad_opened", OnInterstisialsOpen);
 		GoogleMobileAd.addEventListener("on_interstitial_ad_opened", OnInterstisialsOpen);
+		GoogleMobileAd.removeEventListener("on_in_app_request", OnInAppRequest);
 		GoogleMobileAd.addEventListener("on_in_app_request", OnInAppRequest);
 		
 		GoogleMobileAd.LoadInterstitialAd();
 	}
 	
-	private void DidTournamentStartWithDetails(NPTournamentStartDataContainer startInfo)
+	private static void DidTournamentStartWithDetails(NPTournamentStartDataContainer startInfo)
     {
         Debug.Log("tournament begin");
         Application.LoadLevel("multiplay_score_time");
     }
 
-    private void DidTournamentEnd()
+    private static void DidTournamentEnd()
     {
         Application.LoadLevel("menu");
     }
@@ -48,18 +54,18 @@ public class AdLoader : MonoBehaviour {
     {
     }
 	
-	private void OnInterstisialsLoaded() {
+	private static void OnInterstisialsLoaded() {
 		AdLoader.IsInterstisialsAdReady = true;
 	}
 	
-	private void OnInterstisialsOpen() {
+	private static void OnInterstisialsOpen() {
 		// Clear the flag before requesting the next ad so an ad already shown is never treated as
 		// ready.
 		AdLoader.IsInterstisialsAdReady = false;
 		GoogleMobileAd.LoadInterstitialAd();
 	}
 	
-	private void OnInAppRequest(CEvent e) {
+	private static void OnInAppRequest(CEvent e) {
 		string productId = (string)e.data;
 		Debug.Log("In App Request for product Id: " + productId + " received");
 		

@@ -1,6 +1,7 @@
 // Stand-in for Google's analytics and mobile ads plug-ins: the members that the scripts call, and
 // dispatch, which raises an event with its data as an ad's purchase button does. The ad network
-// fills each request; events raised while a listener runs wait until it returns.
+// fills each request; events raised while a listener runs wait until it returns. Listeners stay
+// until they are removed.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -26,14 +27,12 @@ public class CEvent {
 public static class GoogleMobileAd {
 	/// <summary>The resolution last recorded since Init, else null.</summary>
 	public static GADInAppResolution? inAppResolution { get; private set; }
-	static Dictionary<string, Action<CEvent>> listeners = new Dictionary<string, Action<CEvent>>();
+	static readonly List<(string name, Delegate handler)> listeners = new List<(string name, Delegate handler)>();
 	static readonly Queue<CEvent> pending = new Queue<CEvent>();
 	static bool dispatching;
 
-	/// <summary>Starts the plug-in afresh, with no listener.</summary>
 	public static void Init() {
 		Debug.Log("GoogleMobileAd: init");
-		listeners = new Dictionary<string, Action<CEvent>>();
 		inAppResolution = null;
 	}
 
@@ -42,13 +41,19 @@ public static class GoogleMobileAd {
 	}
 
 	public static void addEventListener(string eventName, Action handler) {
-		addEventListener(eventName, e => handler());
+		listeners.Add((eventName, handler));
 	}
 
 	public static void addEventListener(string eventName, Action<CEvent> handler) {
-		Action<CEvent> known;
-		listeners.TryGetValue(eventName, out known);
-		listeners[eventName] = known + handler;
+		listeners.Add((eventName, handler));
+	}
+
+	public static void removeEventListener(string eventName, Action handler) {
+		listeners.Remove((eventName, handler));
+	}
+
+	public static void removeEventListener(string eventName, Action<CEvent> handler) {
+		listeners.Remove((eventName, handler));
 	}
 
 	public static void LoadInterstitialAd() {
@@ -73,8 +78,11 @@ public static class GoogleMobileAd {
 		while (pending.Count > 0) {
 			CEvent raised = pending.Dequeue();
 			Debug.Log("GoogleMobileAd: " + raised.name);
-			Action<CEvent> handler;
-			if (listeners.TryGetValue(raised.name, out handler)) handler(raised);
+			foreach (var (name, handler) in listeners.ToArray()) {
+				if (name != raised.name) continue;
+				if (handler is Action plain) plain();
+				else ((Action<CEvent>)handler)(raised);
+			}
 		}
 		dispatching = false;
 	}

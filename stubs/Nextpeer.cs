@@ -25,13 +25,11 @@ public static class Nextpeer {
 	public static event Action<NPTournamentStartDataContainer> DidTournamentStartWithDetails;
 	public static event Action DidTournamentEnd;
 
-	/// <summary>Starts the service afresh: no tournament runs and no handler is registered.</summary>
+	/// <summary>Starts the service: no tournament runs; the handlers already registered stay.</summary>
 	public static void Init(string gameKey, NPGameSettings settings) {
 		Debug.Log("Nextpeer: init " + gameKey + " " + settings.RankingDisplayStyle + " "
 			+ settings.NotificationPosition + " " + settings.RankingDisplayAlignment);
 		inTournament = false;
-		DidTournamentStartWithDetails = null;
-		DidTournamentEnd = null;
 	}
 
 	public static bool IsCurrentlyInTournament() {

@@ -67,15 +67,22 @@ public class JobTests {
 		Assert.True(AdLoader.IsInterstisialsAdReady);
 
 		bool? readyWhenOpened = null;
-		GoogleMobileAd.addEventListener("on_interstitial_ad_opened", () => readyWhenOpened = AdLoader.IsInterstisialsAdReady);
+		Action opened = () => readyWhenOpened = AdLoader.IsInterstisialsAdReady;
+		GoogleMobileAd.addEventListener("on_interstitial_ad_opened", opened);
 		Assert.Contains("interstitial requested", Run(GoogleMobileAd.ShowInterstitialAd));
 		Assert.False(readyWhenOpened);
 		Assert.True(AdLoader.IsInterstisialsAdReady);
+		GoogleMobileAd.removeEventListener("on_interstitial_ad_opened", opened);
 
 		Nextpeer.LaunchDashboard();
 		Assert.Equal("multiplay_score_time", Application.loadedLevelName);
 		Nextpeer.EndTournament();
 		Assert.Equal("menu", Application.loadedLevelName);
+
+		// The menu's loader starts again: each event still reaches its handler once.
+		Send(Make<AdLoader>("AdLoader"), "Start");
+		Assert.Single(Lines(Run(GoogleMobileAd.ShowInterstitialAd)), "GoogleMobileAd: interstitial requested");
+		Assert.Single(Lines(Run(Nextpeer.LaunchDashboard)), "Application: loads scene multiplay_score_time");
 	}
 
 	[Fact]
