@@ -53,8 +53,8 @@ public class LoadLevelButton: MonoBehaviour {
 	}
 	public void retrySameLevel() {
 		// Retry reads the same number, so it also needs that value set first.
-		int next = LevelCompleteText.number;
-		Application.LoadLevel("level" + next);
+		int current = LevelCompleteText.number;
+		Application.LoadLevel("level" + current);
 	}
 	
 	public void rateApps() {
